@@ -29,10 +29,7 @@ public class GameManager : MonoBehaviour
 
     private Square[] squares;
     private Square selected;
-    private Square swapA;
-    private Square swapB;
-    private Vector3 targetA;
-    private Vector3 targetB;
+    private bool isSwapping = false;
 
     /// <summary>
     /// Element and number tiles are paired by their exact label text.
@@ -69,7 +66,7 @@ public class GameManager : MonoBehaviour
     public static void OnDown(Square square)
     {
         GameManager gm = GameObject.Find("Game_Manager").GetComponent<GameManager>();
-        if (gm.swapA != null)
+        if (gm.isSwapping == true)
         {
             return;
         }
@@ -85,30 +82,29 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            gm.swapA = gm.selected;
-            gm.swapB = square;
+            Square other = gm.selected;
             gm.selected = null;
+            gm.isSwapping = true;
             // LerpSquare needs targets with z of 0 for its arrival check.
-            gm.targetA = new Vector3(square.transform.position.x, square.transform.position.y, 0f);
-            gm.targetB = new Vector3(gm.swapA.transform.position.x, gm.swapA.transform.position.y, 0f);
-            gm.swapA.LerpSquare(gm.targetA);
-            gm.swapB.LerpSquare(gm.targetB);
-            Vector2Int gridPosition = gm.swapA.gridPosition;
-            gm.swapA.gridPosition = square.gridPosition;
+            Vector3 position = other.transform.position;
+            other.LerpSquare(new Vector3(square.transform.position.x, square.transform.position.y, 0f));
+            square.LerpSquare(new Vector3(position.x, position.y, 0f));
+            Vector2Int gridPosition = other.gridPosition;
+            other.gridPosition = square.gridPosition;
             square.gridPosition = gridPosition;
         }
     }
 
     void Update()
     {
-        // A tile sets turnComplete when it arrives; the turn ends once both swapped tiles stand
-        // at their targets, which may be a frame apart.
+        // A tile sets turnComplete when it arrives. The two tiles of a swap may arrive a frame
+        // apart, and only the first arrival ends the turn.
         if (turnComplete == true)
         {
             turnComplete = false;
-            if (swapA != null && swapA.transform.position == targetA && swapB.transform.position == targetB)
+            if (isSwapping == true)
             {
-                swapA = null;
+                isSwapping = false;
                 turnNum++;
                 randInt = Random.Range(0, 10);
                 CheckAlignment();

@@ -5,18 +5,16 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Plays the engine's part on the console: builds the scene named on the command line, passes the
-/// clicks read from standard input and runs the frames. It renders the board as text.
+/// Plays the engine's part on the console: builds the scene, passes clicks and runs the frames.
 /// </summary>
 public static class Program
 {
     /// <summary>
-    /// Arguments: a scene name such as Level6 or Endless3, then the labels of the level's tiles.
-    /// Each input line "x y" clicks that cell; an empty line only waits.
+    /// Arguments: the scene name, then the tiles' labels. Each input line "x y" clicks that cell.
     /// </summary>
     public static void Main(string[] args)
     {
-        BuildScene(args[0], args.Skip(1).ToArray());
+        BuildScene(args[0], args[1..]);
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -79,8 +77,7 @@ public static class Program
     }
 
     /// <summary>
-    /// Clicks the cell (x, y) with the mouse at its centre, 100 pixels a cell. An empty cell
-    /// clicks nothing.
+    /// Clicks the cell (x, y) with the mouse at its centre, 100 pixels a cell.
     /// </summary>
     public static void Click(int x, int y)
     {
@@ -98,8 +95,7 @@ public static class Program
     }
 
     /// <summary>
-    /// One line a row, top row first: each cell the tile's text and its outline state where set,
-    /// "." for an empty cell.
+    /// One line a row, top row first: each tile's text and outline state, "." for an empty cell.
     /// </summary>
     public static string Board()
     {
@@ -120,7 +116,7 @@ public static class Program
                         cell += " (" + square.ob.state + ")";
                     }
                 }
-                row += " | " + cell.PadRight(26);
+                row += " | " + cell.PadRight(36);
             }
             board += row.TrimEnd() + Environment.NewLine;
         }

@@ -33,10 +33,11 @@ namespace UnityEngine
             scene.Add(this);
         }
 
-        public static GameObject Find(string name)
-        {
-            return scene.FirstOrDefault(o => o.activeSelf && o.name == name);
-        }
+        public static GameObject Find(string name) => scene.FirstOrDefault(o => o.activeSelf && o.name == name);
+
+        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
+
+        public void SetActive(bool value) => activeSelf = value;
 
         /// <summary>
         /// Adds the component and, as the engine does on an active object, calls its Awake.
@@ -52,16 +53,6 @@ namespace UnityEngine
             return component;
         }
 
-        public T GetComponent<T>() where T : Component
-        {
-            return components.OfType<T>().FirstOrDefault();
-        }
-
-        public void SetActive(bool value)
-        {
-            activeSelf = value;
-        }
-
         /// <summary>
         /// Calls the named method, private ones too, on each component while the object is active.
         /// </summary>
@@ -69,10 +60,7 @@ namespace UnityEngine
         {
             if (activeSelf)
             {
-                foreach (Component component in components.ToArray())
-                {
-                    Call(component, methodName);
-                }
+                components.ToList().ForEach(c => Call(c, methodName));
             }
         }
 
@@ -106,15 +94,9 @@ namespace UnityEngine
         public Vector3 position;
         private List<Transform> children = new List<Transform>();
 
-        public Transform GetChild(int index)
-        {
-            return children[index];
-        }
+        public Transform GetChild(int index) => children[index];
 
-        public void SetParent(Transform parent)
-        {
-            parent.children.Add(this);
-        }
+        public void SetParent(Transform parent) => parent.children.Add(this);
     }
 
     public record struct Vector2Int(int x, int y);
@@ -128,8 +110,7 @@ namespace UnityEngine
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
 
         /// <summary>
-        /// Steps from current toward target by at most maxDistanceDelta, landing exactly on target
-        /// once it is within range.
+        /// Steps toward target by at most maxDistanceDelta, landing on it once it is within range.
         /// </summary>
         public static Vector2 MoveTowards(Vector2 current, Vector2 target, float maxDistanceDelta)
         {
@@ -160,9 +141,7 @@ namespace UnityEngine
         public static int Range(int minInclusive, int maxExclusive) => System.Random.Shared.Next(minInclusive, maxExclusive);
     }
 
-    /// <summary>
-    /// The host sets deltaTime before each frame and mousePosition with each click.
-    /// </summary>
+    // The host sets deltaTime before each frame and mousePosition with each click.
     public static class Time
     {
         public static float deltaTime;
@@ -178,9 +157,7 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        /// <summary>
-        /// The scene asked for last, for the host to build.
-        /// </summary>
+        // The scene asked for last, for the host to build.
         public static string loadedScene;
 
         /// <summary>

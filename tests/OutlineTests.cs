@@ -8,17 +8,15 @@ using Xunit;
 
 public class OutlineTests
 {
-    /// <summary>
-    /// The tile of a scene built by the example, found by its type and label.
-    /// </summary>
+    // A tile of the scene that the example built.
     public static Square Tile(string type, string label)
     {
         return UnityEngine.Object.FindObjectsOfType<Square>().Single(s => s.type == type && s.value == label);
     }
 
-    public static TextMeshPro Text(string type, string label)
+    public static TextMeshPro Text(string label)
     {
-        return Tile(type, label).transform.GetChild(1).gameObject.GetComponent<TextMeshPro>();
+        return Tile("number", label).transform.GetChild(1).gameObject.GetComponent<TextMeshPro>();
     }
 
     [Fact]

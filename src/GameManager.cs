@@ -30,6 +30,8 @@ public class GameManager : MonoBehaviour
     private Square[] squares;
     private Square selected;
     private bool isSwapping = false;
+    private Square[] swapped;
+    private Vector3[] targets;
 
     /// <summary>
     /// Element and number tiles are paired by their exact label text.
@@ -85,10 +87,11 @@ public class GameManager : MonoBehaviour
             Square other = gm.selected;
             gm.selected = null;
             gm.isSwapping = true;
-            // LerpSquare needs targets with z of 0 for its arrival check.
-            Vector3 position = other.transform.position;
-            other.LerpSquare(new Vector3(square.transform.position.x, square.transform.position.y, 0f));
-            square.LerpSquare(new Vector3(position.x, position.y, 0f));
+            // LerpSquare needs targets with z of 0 for its arrival check: Vector2 drops z.
+            gm.swapped = new Square[] { other, square };
+            gm.targets = new Vector3[] { (Vector2)square.transform.position, (Vector2)other.transform.position };
+            other.LerpSquare(gm.targets[0]);
+            square.LerpSquare(gm.targets[1]);
             Vector2Int gridPosition = other.gridPosition;
             other.gridPosition = square.gridPosition;
             square.gridPosition = gridPosition;
@@ -98,11 +101,11 @@ public class GameManager : MonoBehaviour
     void Update()
     {
         // A tile sets turnComplete when it arrives. The two tiles of a swap may arrive a frame
-        // apart, and only the first arrival ends the turn.
+        // apart, and the turn ends when both have.
         if (turnComplete == true)
         {
             turnComplete = false;
-            if (isSwapping == true)
+            if (isSwapping == true && swapped[0].transform.position == targets[0] && swapped[1].transform.position == targets[1])
             {
                 isSwapping = false;
                 turnNum++;

@@ -180,19 +180,15 @@ public class Square : MonoBehaviour
             {
                 int turnNum = gm.turnNum;
                 int realNum = 0;
-                // Builds base-4 digits as a decimal-looking number. For turn 27: 16 gives 100, two
-                // 4s give 20, plus 3 gives "123".
-                while (turnNum >= 16)
+                int place = 1;
+                // Builds base-4 digits as a decimal-looking number, lowest first. For turn 27: 3
+                // gives 3, 6 gives 20 and 1 gives 100, so "123".
+                while (turnNum > 0)
                 {
-                    turnNum = turnNum - 16;
-                    realNum = realNum + 100;
+                    realNum = realNum + turnNum % 4 * place;
+                    turnNum = turnNum / 4;
+                    place = place * 10;
                 }
-                while (turnNum >= 4)
-                {
-                    turnNum = turnNum - 4;
-                    realNum = realNum + 10;
-                }
-                realNum = realNum + turnNum;
                 text.text = realNum.ToString();
                 if (realNum >= 100)
                 {
@@ -306,19 +302,15 @@ public class Square : MonoBehaviour
             {
                 int turnNum = gm.turnNum;
                 int realNum = 0;
-                // Same digit building in base 8. For turn 75: 64 gives 100, one 8 gives 10, plus 3
-                // gives "113".
-                while (turnNum >= 64)
+                int place = 1;
+                // Same digit building in base 8. For turn 75: 3 gives 3, 9 gives 10 and 1 gives
+                // 100, so "113".
+                while (turnNum > 0)
                 {
-                    turnNum = turnNum - 64;
-                    realNum = realNum + 100;
+                    realNum = realNum + turnNum % 8 * place;
+                    turnNum = turnNum / 8;
+                    place = place * 10;
                 }
-                while (turnNum >= 8)
-                {
-                    turnNum = turnNum - 8;
-                    realNum = realNum + 10;
-                }
-                realNum = realNum + turnNum;
                 text.text = realNum.ToString();
                 if (realNum >= 100)
                 {

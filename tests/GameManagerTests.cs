@@ -84,5 +84,10 @@ public class GameManagerTests
         Assert.Equal("7", Text("Un-aligned Elements").text);
         Assert.Equal("7", Text("Number of Blank Tiles").text);
         Assert.Equal("21", Text("Total Grid Size").text);
+
+        gm.turnNum = 512;
+        Program.RunFrames(1);
+        Assert.Equal("20000", Text("Current Turn (Base 4)").text);
+        Assert.Equal("1000", Text("Current Turn (Base 8)").text);
     }
 }

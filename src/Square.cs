@@ -198,7 +198,7 @@ public class Square : MonoBehaviour
             }
             else if (value == "Avoga-dro's Number")
             {
-                text.text = "6.02214 09e+23".ToString();
+                text.text = "6.02214 09e+23";
                 text.fontSize = 3f;
             }
             else if (value == "Random Number")
@@ -256,12 +256,12 @@ public class Square : MonoBehaviour
             else if (value == "Current Turn^2 (Base16)")
             {
                 // Lowercase hex of the square. Turn 20 gives 400, which shows "190" at size 6.
-                text.text = Convert.ToString((gm.turnNum) * (gm.turnNum), 16);
-                if ((gm.turnNum) * (gm.turnNum) >= 256)
+                text.text = Convert.ToString(gm.turnNum * gm.turnNum, 16);
+                if (gm.turnNum * gm.turnNum >= 256)
                 {
                     text.fontSize = 6f;
                 }
-                if ((gm.turnNum) * (gm.turnNum) >= 4096)
+                if (gm.turnNum * gm.turnNum >= 4096)
                 {
                     text.fontSize = 4f;
                 }
@@ -269,7 +269,7 @@ public class Square : MonoBehaviour
             }
             else if (value == "Number of Blank Tiles")
             {
-                text.text = (gm.numBlank).ToString();
+                text.text = gm.numBlank.ToString();
             }
             else if (value == "The Number 23")
             {
@@ -324,30 +324,30 @@ public class Square : MonoBehaviour
             }
             else if (value == "191 in Hex")
             {
-                text.text = "bf".ToString();
+                text.text = "bf";
             }
             else if (value == "Mouse X Position")
             {
-                text.text = ((int)(Input.mousePosition.x)).ToString();
+                text.text = ((int)Input.mousePosition.x).ToString();
                 // Mouse position is in screen pixels. Negative values also shrink to fit the minus
                 // sign.
-                if (((int)(Input.mousePosition.x)) >= 100 || ((int)(Input.mousePosition.x)) < 0)
+                if ((int)Input.mousePosition.x >= 100 || (int)Input.mousePosition.x < 0)
                 {
                     text.fontSize = 6f;
                 }
-                if (((int)(Input.mousePosition.x)) >= 1000)
+                if ((int)Input.mousePosition.x >= 1000)
                 {
                     text.fontSize = 4f;
                 }
             }
             else if (value == "Mouse Y Position")
             {
-                text.text = ((int)(Input.mousePosition.y)).ToString();
-                if (((int)(Input.mousePosition.y)) >= 100 || ((int)(Input.mousePosition.y)) < 0)
+                text.text = ((int)Input.mousePosition.y).ToString();
+                if ((int)Input.mousePosition.y >= 100 || (int)Input.mousePosition.y < 0)
                 {
                     text.fontSize = 6f;
                 }
-                if (((int)(Input.mousePosition.y)) >= 1000)
+                if ((int)Input.mousePosition.y >= 1000)
                 {
                     text.fontSize = 4f;
                 }

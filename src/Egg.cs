@@ -30,7 +30,7 @@ public class Egg : MonoBehaviour
         if (turnTimer >= turnInterval)
         {
             turnTimer -= turnInterval;
-            moveDir = directions[Random.Range(0, hardEgg ? 8 : 4)];
+            moveDir = directions[Random.Range(0, hardEgg ? directions.Length : 4)];
         }
 
         float step = speed * Time.deltaTime;

@@ -29,7 +29,7 @@ public class SpawnEggs : MonoBehaviour
         if (spawnTimer >= spawnInterval)
         {
             spawnTimer -= spawnInterval;
-            string colour = colours[Random.Range(0, 4)];
+            string colour = colours[Random.Range(0, colours.Length)];
             eggs.Enqueue((colour, clock));
             eggCount++;
             CountEgg(colour, 1);

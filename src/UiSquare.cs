@@ -10,9 +10,7 @@ public class UiSquare : MonoBehaviour
     public bool isConnected;
     public int xPos;
     public int yPos;
-    SpriteRenderer spriteRenderer;
- 
-    
+
     /// <summary>
     /// Toggles the whole GameObject, which also stops its scripts from updating.
     /// </summary>
